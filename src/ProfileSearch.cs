@@ -1,0 +1,313 @@
+using System;
+
+namespace Pelririo.Trams.AppServer.Client {
+    /// <summary>
+    /// A search dataset for customer profiles. It fixes the query name and collects, as constants,
+    /// the filter parameter names and result column names a caller works with. The result columns
+    /// cover profiles, travelers, and the addresses, phones, faxes and e-mails of each.
+    /// </summary>
+    public class ProfileSearch : BaseSearchDataset {
+        /// <summary>
+        /// The query name that ClassName returns. It is private because callers choose the query by
+        /// creating a ProfileSearch, not by passing this string.
+        /// </summary>
+        const String
+            Literal_ProfileQuery = "profileQuery";
+
+        /// <summary>
+        /// These names are the filter parameters a search can send. Each value is the exact string
+        /// used as the parameter name, so changing a string changes what is sent even if the
+        /// constant name stays the same. Some values do not follow the lower-camel-case pattern of
+        /// the rest ("ProfileName", "CBPLookupItemNo"), and they are kept here character for
+        /// character. Many filters come in pairs, such as a value and a matching "...Combo"
+        /// parameter, or a "...From" and "...To" bound. The birthday and special-date ranges are
+        /// split into separate day, month and year parameters.
+        /// </summary>
+        public const String
+             Param_SpecialDateDayFrom = "specialDateDayFrom"
+            ,Param_SpecialDateMonthFrom = "specialDateMonthFrom"
+            ,Param_SpecialDateYearFrom = "specialDateYearFrom"
+            ,Param_SpecialDateDayTo = "specialDateDayTo"
+            ,Param_SpecialDateMonthTo = "specialDateMonthTo"
+            ,Param_SpecialDateYearTo = "specialDateYearTo"
+            ,Param_SpecialDateTypeNo = "specialDateTypeNo"
+            ,Param_SpecialDateTypeDescription = "specialDateTypeDescription"
+            ,Param_BirthdayDayFrom = "birthdayDayFrom"
+            ,Param_BirthdayMonthFrom = "birthdayMonthFrom"
+            ,Param_BirthdayYearFrom = "birthdayYearFrom"
+            ,Param_BirthdayDayTo = "birthdayDayTo"
+            ,Param_BirthdayMonthTo = "birthdayMonthTo"
+            ,Param_BirthdayYearTo = "birthdayYearTo"
+            ,Param_AddressTypes = "addressTypes"
+            ,Param_AddressLine1 = "addressLine1"
+            ,Param_AddressLine1Combo = "addressLine1Combo"
+            ,Param_AddressLine2 = "addressLine2"
+            ,Param_AddressAptSuite = "addressAptSuite"
+            ,Param_AddressCity = "addressCity"
+            ,Param_AddressCityCombo = "addressCityCombo"
+            ,Param_AddressStateProvince = "addressStateProvince"
+            ,Param_AddressStateProvinceCombo = "addressStateProvinceCombo"
+            ,Param_AddressZipPostalCode = "addressZipPostalCode"
+            ,Param_AddressZipPostalCodeCombo = "addressZipPostalCodeCombo"
+            ,Param_AddressCountry = "addressCountry"
+            ,Param_AddressCountryCombo = "addressCountryCombo"
+            ,Param_AddressMarketingPermission = "addressMarketingPermission"
+            ,Param_AddressIsValid = "addressIsValid"
+            ,Param_AddressSecondMonthFrom = "addressSecondMonthFrom"
+            ,Param_AddressSecondMonthTo = "addressSecondMonthTo"
+            ,Param_PayeeName = "payeeName"
+            ,Param_Other = "other"
+            ,Param_Notes = "notes"
+            ,Param_AdditionalNotes = "additionalNotes"
+            ,Param_BusType = "busType"
+            ,Param_ModifyAction = "modifyAction"
+            ,Param_ModifyDateFrom = "modifyDateFrom"
+            ,Param_ModifyDateTo = "modifyDateTo"
+            ,Param_ModifyBy = "modifyBy"
+            ,Param_TravelPref = "travelPref"
+            ,Param_IsActive = "isActive"
+            ,Param_HasAttachments = "hasAttachments"
+            ,Param_PhoneCountryCode = "phoneCountryCode"
+            ,Param_PhoneAreaCode = "phoneAreaCode"
+            ,Param_PhoneNumber = "phoneNumber"
+            ,Param_Email = "email"
+            ,Param_CommType = "commType"
+            ,Param_CommSubType = "commSubType"
+            ,Param_CommValue = "commValue"
+            ,Param_CommDescription = "commDescription"
+            ,Param_CommMarketingPermission = "commMarketingPermission"
+            ,Param_CBPLookupItemNo = "CBPLookupItemNo"
+            ,Param_ProfileType = "profileType"
+            ,Param_ProfileNoFrom = "profileNoFrom"
+            ,Param_ProfileNoTo = "profileNoTo"
+            ,Param_ProfileNameCombo = "profileNameCombo"
+            ,Param_ProfileName = "ProfileName"
+            ,Param_FirstName = "firstName"
+            ,Param_MiddleName = "middleName"
+            ,Param_LastName = "lastName"
+            ,Param_CourtesyTitle = "courtesyTitle"
+            ,Param_AdditionalName = "additionalName"
+            ,Param_InterfaceIDCombo = "interfaceIDCombo"
+            ,Param_InterfaceID = "interfaceID"
+            ,Param_TravelCategory = "travelCategory"
+            ,Param_PrimaryAgent = "primaryAgent"
+            ,Param_ProfileGroup = "profileGroup"
+            ,Param_WebID = "webID"
+            ,Param_WebPassword = "webPassword"
+            ,Param_ReferredBy = "referredBy"
+            ,Param_VendorID = "vendorID"
+            ,Param_PreferredVendor = "preferredVendor"
+            ,Param_BranchNo = "branchNo"
+            ,Param_Salutation = "salutation"
+            ,Param_AirlineNoFrom = "airlineNoFrom"
+            ,Param_AirlineNoTo = "airlineNoTo"
+            ,Param_ProfileSPUniqueID = "profileSPUniqueID"
+            ,Param_ProfileSPUniqueIDCombo = "profileSPUniqueIDCombo"
+            ,Param_ProfilePCC = "profilePCC"
+            ,Param_ProfilePCCCombo = "profilePCCCombo"
+            ,Param_PassengerNo = "passengerNo"
+            ,Param_TravelerName = "travelerName"
+            ,Param_TravelerNameCombo = "travelerNameCombo"
+            ,Param_TravelerFirstName = "travelerFirstName"
+            ,Param_TravelerFirstNameCombo = "travelerFirstNameCombo"
+            ,Param_TravelerMiddleName = "travelerMiddleName"
+            ,Param_TravelerMiddleNameCombo = "travelerMiddleNameCombo"
+            ,Param_TravelerLastName = "travelerLastName"
+            ,Param_TravelerLastNameCombo = "travelerLastNameCombo"
+            ,Param_TravelerRelationship = "travelerRelationship"
+            ,Param_TravelerGender = "travelerGender"
+            ,Param_TravelerCitizenship = "travelerCitizenship"
+            ,Param_TravelerDepartment = "travelerDepartment"
+            ,Param_TravelerSalutation = "travelerSalutation"
+            ,Param_TravelerIsPrimary = "travelerIsPrimary"
+            ,Param_TravelerPassportIsPrimary = "travelerPassportIsPrimary"
+            ,Param_TravelerPassportNumber = "travelerPassportNumber"
+            ,Param_TravelerPassportIssuingCity = "travelerPassportIssuingCity"
+            ,Param_TravelerPassportIssuingCountry = "travelerPassportIssuingCountry"
+            ,Param_TravelerPassportIssueDateFrom = "travelerPassportIssueDateFrom"
+            ,Param_TravelerPassportIssueDateTo = "travelerPassportIssueDateTo"
+            ,Param_TravelerPassportExpDateFrom = "travelerPassportExpDateFrom"
+            ,Param_TravelerPassportExpDateTo = "travelerPassportExpDateTo"
+            ,Param_TravelerSPUniqueID = "travelerSPUniqueID"
+            ,Param_TravelerSPUniqueIDCombo = "travelerSPUniqueIDCombo"
+            ,Param_TravelerPCC = "travelerPCC"
+            ,Param_TravelerPCCCombo = "travelerPCCCombo"
+            ,Param_MoreFieldNo = "moreFieldNo"
+            ,Param_MoreFieldValue = "moreFieldValue"
+            ,Param_CheckedMarketingCategoryCodes = "checkedMarketingCategoryCodes"
+            ;
+
+        /// <summary>
+        /// The prefixes tell apart columns that share a field name across result sections. Profile
+        /// phone, fax and e-mail all have "commValue", "description", "permitMarket", "isValid" and
+        /// "isPrimary". The traveler ones have the same, so each section needs its own prefix to
+        /// keep its column names distinct.
+        /// </summary>
+        public const String
+             Prefix_Profile = "pr_"
+            ,Prefix_ProfilePhone = "prP_"
+            ,Prefix_ProfileFax = "prF_"
+            ,Prefix_ProfileEmail = "prE_"
+            ,Prefix_ProfileAddress = "prA_"
+            ,Prefix_Traveler = "tr_"
+            ,Prefix_TravelerPhone = "trP_"
+            ,Prefix_TravelerFax = "trF_"
+            ,Prefix_TravelerEmail = "trE_"
+            ;
+
+        /// <summary>
+        /// Result column names are the matching Prefix_ constant followed by the field name. For
+        /// example, Prefix_ProfileAddress "prA_" plus "city" gives Col_ProfileAddress_City
+        /// "prA_city". Only Col_ProfileNo has no prefix. Renaming a prefix means renaming every
+        /// column that starts with it, because the strings are written out in full rather than
+        /// built from the prefixes.
+        /// </summary>
+        public const String
+             Col_ProfileNo = "profileNo"
+            ,Col_Profile_ProfileType_LinkCode = "pr_profileType_LinkCode"
+            ,Col_Profile_Name = "pr_name"
+            ,Col_Profile_FirstName = "pr_firstName"
+            ,Col_Profile_MiddleName = "pr_middleName"
+            ,Col_Profile_LastName = "pr_lastName"
+            ,Col_Profile_CourtesyTitle = "pr_courtesyTitle"
+            ,Col_Profile_CreationDate = "pr_creationDate"
+            ,Col_Profile_CreateBy = "pr_createBy"
+            ,Col_Profile_AdditionalName = "pr_additionalName"
+            ,Col_Profile_ModifyBy = "pr_modifyBy"
+            ,Col_Profile_ModifyDateTime = "pr_modifyDateTime"
+            ,Col_Profile_ReferredBy = "pr_referredBy"
+            ,Col_Profile_Salutation = "pr_salutation"
+            ,Col_Profile_InterfaceID = "pr_interfaceID"
+            ,Col_Profile_AltInterfaceID = "pr_altInterfaceID"
+            ,Col_Profile_Misc1 = "pr_misc1"
+            ,Col_Profile_SPUniqueID = "pr_SPUniqueID"
+            ,Col_Profile_Rate1 = "pr_rate1"
+            ,Col_Profile_OutsideRate = "pr_outsideRate"
+            ,Col_Profile_WebId = "pr_webId"
+            ,Col_Profile_WebPassword = "pr_webPassword"
+            ,Col_Profile_VendorID = "pr_vendorID"
+            ,Col_Profile_PrimaryAgent_LinkNo = "pr_primaryAgent_LinkNo"
+            ,Col_Profile_PreferredVendor = "pr_preferredVendor"
+            ,Col_Profile_Branch_LinkNo = "pr_branch_LinkNo"
+            ,Col_Profile_IsActive = "pr_isActive"
+            ,Col_Profile_ServiceProviderOnly = "pr_serviceProviderOnly"
+            ,Col_Profile_CBPLookupItem_LinkNo = "pr_CBPLookupItem_LinkNo"
+            ,Col_Profile_AttachmentCount = "pr_attachmentCount"
+            ,Col_Profile_PTC = "pr_PTC"
+            ,Col_Profile_MoreFieldValue = "pr_moreFieldValue"
+            ,Col_Profile_SpecialDateMDByType = "pr_specialDateMDByType"
+            ,Col_Profile_SpecialDateYMDByType = "pr_specialDateYMDByType"
+            ,Col_Profile_StatusCreated = "pr_statusCreated"
+            ,Col_Profile_StatusDateTime = "pr_StatusDateTime"
+            ,Col_Profile_StatusUpdated = "pr_statusUpdated"
+            ,Col_Profile_ModifyStatus = "pr_modifyStatus"
+            ,Col_Profile_PCC = "pr_PCC"
+            ,Col_ProfileAddress_Address1 = "prA_address1"
+            ,Col_ProfileAddress_Address2 = "prA_address2"
+            ,Col_ProfileAddress_AptSuite = "prA_aptSuite"
+            ,Col_ProfileAddress_City = "prA_city"
+            ,Col_ProfileAddress_StateProvince = "prA_stateProvince"
+            ,Col_ProfileAddress_ZipPostalCode = "prA_zipPostalCode"
+            ,Col_ProfileAddress_Country = "prA_country"
+            ,Col_ProfileAddress_Description = "prA_description"
+            ,Col_ProfileAddress_PermitMarket = "prA_permitMarket"
+            ,Col_ProfileAddress_IsValid = "prA_isValid"
+            ,Col_ProfilePhone_CommValue = "prP_commValue"
+            ,Col_ProfilePhone_Description = "prP_description"
+            ,Col_ProfilePhone_PermitMarket = "prP_permitMarket"
+            ,Col_ProfilePhone_IsValid = "prP_isValid"
+            ,Col_ProfilePhone_IsPrimary = "prP_isPrimary"
+            ,Col_ProfileFax_CommValue = "prF_commValue"
+            ,Col_ProfileFax_Description = "prF_description"
+            ,Col_ProfileFax_PermitMarket = "prF_permitMarket"
+            ,Col_ProfileFax_IsValid = "prF_isValid"
+            ,Col_ProfileFax_IsPrimary = "prF_isPrimary"
+            ,Col_ProfileEmail_CommValue = "prE_commValue"
+            ,Col_ProfileEmail_Description = "prE_description"
+            ,Col_ProfileEmail_PermitMarket = "prE_permitMarket"
+            ,Col_ProfileEmail_IsValid = "prE_isValid"
+            ,Col_ProfileEmail_IsPrimary = "prE_isPrimary"
+            ,Col_Traveler_PassengerNo = "tr_passengerNo"
+            ,Col_Traveler_Name = "tr_name"
+            ,Col_Traveler_FirstName = "tr_firstName"
+            ,Col_Traveler_MiddleName = "tr_middleName"
+            ,Col_Traveler_LastName = "tr_lastName"
+            ,Col_Traveler_CourtesyTitle = "tr_courtesyTitle"
+            ,Col_Traveler_TourSpecial = "tr_tourSpecial"
+            ,Col_Traveler_SpecialServices = "tr_specialServices"
+            ,Col_Traveler_Smoking = "tr_smoking"
+            ,Col_Traveler_Salutation = "tr_salutation"
+            ,Col_Traveler_RedressNo = "tr_redressNo"
+            ,Col_Traveler_KnownTravNo = "tr_knownTravNo"
+            ,Col_Traveler_Gender = "tr_gender"
+            ,Col_Traveler_Citizenship = "tr_citizenship"
+            ,Col_Traveler_PassportNo = "tr_passportNo"
+            ,Col_Traveler_PassportOriginCountry = "tr_passportOriginCountry"
+            ,Col_Traveler_PassportIssueCity = "tr_passportIssueCity"
+            ,Col_Traveler_PassportIssueDate = "tr_passportIssueDate"
+            ,Col_Traveler_PassportExpireDate = "tr_passportExpireDate"
+            ,Col_Traveler_PassportNo2 = "tr_passportNo2"
+            ,Col_Traveler_PassportOriginCountry2 = "tr_passportOriginCountry2"
+            ,Col_Traveler_PassportIssueCity2 = "tr_passportIssueCity2"
+            ,Col_Traveler_PassportIssueDate2 = "tr_passportIssueDate2"
+            ,Col_Traveler_PassportExpireDate2 = "tr_passportExpireDate2"
+            ,Col_Traveler_HtlSpecial = "tr_htlSpecial"
+            ,Col_Traveler_HtlRoomLocation = "tr_htlRoomLocation"
+            ,Col_Traveler_HtlBedding = "tr_htlBedding"
+            ,Col_Traveler_EscortPrefID = "tr_escortPrefID"
+            ,Col_Traveler_CruiseSpecial = "tr_cruiseSpecial"
+            ,Col_Traveler_CruiseSize = "tr_cruiseSize"
+            ,Col_Traveler_CruiseDining = "tr_cruiseDining"
+            ,Col_Traveler_DepartPort = "tr_departPort"
+            ,Col_Traveler_CruiseShipName = "tr_cruiseShipName"
+            ,Col_Traveler_Aircraft = "tr_aircraft"
+            ,Col_Traveler_AirClass = "tr_airClass"
+            ,Col_Traveler_AirSeats = "tr_airSeats"
+            ,Col_Traveler_AirMeals = "tr_airMeals"
+            ,Col_Traveler_AirMealPrefCode = "tr_airMealPrefCode"
+            ,Col_Traveler_AirMealPref = "tr_airMealPref"
+            ,Col_Traveler_AirSpecial = "tr_airSpecial"
+            ,Col_Traveler_CarType = "tr_carType"
+            ,Col_Traveler_CarSpecial = "tr_carSpecial"
+            ,Col_Traveler_BirthMDYDay = "tr_birthMDYDay"
+            ,Col_Traveler_BirthMDYMonth = "tr_birthMDYMonth"
+            ,Col_Traveler_BirthMDYYear = "tr_birthMDYYear"
+            ,Col_Traveler_EmergncName = "tr_emergncName"
+            ,Col_Traveler_EmergncRelationship = "tr_emergncRelationship"
+            ,Col_Traveler_EmergncPhone = "tr_emergncPhone"
+            ,Col_Traveler_EmergncEmail = "tr_emergncEmail"
+            ,Col_Traveler_EmergncMisc = "tr_emergncMisc"
+            ,Col_Traveler_SPUniqueID = "tr_SPUniqueID"
+            ,Col_Traveler_PCC = "tr_PCC"
+            ,Col_TravelerPhone_CommValue = "trP_commValue"
+            ,Col_TravelerPhone_Description = "trP_description"
+            ,Col_TravelerPhone_PermitMarket = "trP_permitMarket"
+            ,Col_TravelerPhone_IsValid = "trP_isValid"
+            ,Col_TravelerPhone_IsPrimary = "trP_isPrimary"
+            ,Col_TravelerFax_CommValue = "trF_commValue"
+            ,Col_TravelerFax_Description = "trF_description"
+            ,Col_TravelerFax_PermitMarket = "trF_permitMarket"
+            ,Col_TravelerFax_IsValid = "trF_isValid"
+            ,Col_TravelerFax_IsPrimary = "trF_isPrimary"
+            ,Col_TravelerEmail_CommValue = "trE_commValue"
+            ,Col_TravelerEmail_Description = "trE_description"
+            ,Col_TravelerEmail_PermitMarket = "trE_permitMarket"
+            ,Col_TravelerEmail_IsValid = "trE_isValid"
+            ,Col_TravelerEmail_IsPrimary = "trE_isPrimary"
+            ;
+
+        /// <summary>
+        /// Adds no state of its own and passes the session straight to the base search.
+        /// </summary>
+        public ProfileSearch(Session session) : base(session) {
+        }
+
+        /// <summary>
+        /// Returns the profile query name as this search's class name, so every ProfileSearch
+        /// instance uses "profileQuery".
+        /// </summary>
+        protected override String ClassName {
+            get { return Literal_ProfileQuery; }
+        }
+    }
+}
