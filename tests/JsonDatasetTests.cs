@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using Newtonsoft.Json.Linq;
-using Pelririo.Trams.AppServer.Json;
 
 namespace AppServer.Client.Tests
 {
