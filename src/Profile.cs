@@ -1263,13 +1263,13 @@ namespace Pelririo.Trams.AppServer.Client
 					LinkTableRows(row, Field_PNREntry_Profile_LinkNo, this.ProfileRow, Field_Profile_ProfileNo);
 					break;
 				case Table_Passenger_PNREntry:
-					LinkTableRows(row, Field_PNREntry_Passenger_LinkNo, this.PassengerRow, Field_Profile_ProfileNo);
+					LinkTableRows(row, Field_PNREntry_Passenger_LinkNo, this.PassengerRow, Field_Passenger_PassengerNo);
 					break;
 				case Table_Attachment:
 					LinkTableRows(row, Field_Attachment_Profile_LinkNo, this.ProfileRow, Field_Profile_ProfileNo);
 					break;
 				case Table_ItinInvRemInstance:
-					LinkTableRows(row, Field_ItinInvRemarks_ItinInvRemarksNo, this.ItinInvRemarksRow, Field_ItinInvRemarks_ItinInvRemarksNo);
+					LinkTableRows(row, Field_ItinInvRemInstance_ITININVREMARKS_LINKNO, this.ItinInvRemarksRow, Field_ItinInvRemarks_ItinInvRemarksNo);
 					break;
 				// Passenger comms and cards hang off the current PassengerRow rather than the
 				// profile. Set PassengerRow to the intended traveller before adding them, or they

@@ -842,11 +842,10 @@ namespace Pelririo.Trams.AppServer.Client
                     LinkTableRows(row, Field_ResrvtnPassenger_Reservation_LinkNo, ReservationRow,
                                         Field_Reservation_ReservationNo);
                     break;
-                // This case copies the key from ReservationRow, using reservationNo as the source
-                // column.
+                // Destinations belong to the trip, like the trip-level cases above.
                 case Table_Destination:
-                    LinkTableRows(row, Field_Destination_ResCard_LinkNo, ReservationRow,
-                                        Field_Reservation_ReservationNo);
+                    LinkTableRows(row, Field_Destination_ResCard_LinkNo, ResCardRow,
+                                        Field_ResCard_ResCardNo);
                     break;
                 case Table_Provider:
                     LinkTableRows(row, Field_Provider_Reservation_LinkNo, ReservationRow,

@@ -173,9 +173,8 @@ namespace Pelririo.Trams.AppServer.Client
             parameters.Add("timeout", 15);
             parameters.Add("params", queryParams);
 
-            WebResponse response = await GetWebResponse(moduleName, method, parameters).ConfigureAwait(false);
-            // GetWebResponse already checks the result, so a 7 reaches here only if Check lets it
-            // pass.
+            // The replies are checked only after polling, so a 7 reaches the poll.
+            WebResponse response = await GetWebResponse(moduleName, method, parameters, overrideCheckResponse: true).ConfigureAwait(false);
             if (response.ResultCode == 7) //Operation in progress, poll until it finishes
             {
                 var requestID = (string) response["requestID"];
@@ -190,7 +189,7 @@ namespace Pelririo.Trams.AppServer.Client
                     nextParameters.Add("requestID", requestID);
 
                     response =
-                        await GetWebResponse(moduleName, nextMethod, nextParameters).ConfigureAwait(false);
+                        await GetWebResponse(moduleName, nextMethod, nextParameters, overrideCheckResponse: true).ConfigureAwait(false);
                 }
             }
             response.Check(false);

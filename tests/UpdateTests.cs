@@ -94,6 +94,33 @@ namespace AppServer.Client.Tests
         }
 
         [Fact]
+        public async Task DeletedSegmentsAndRecordsAreGoneAfterSave()
+        {
+            var invoice = new Invoice(Session);
+            await invoice.Prepare();
+            invoice.AddRow(invoice.InvoiceRow);
+            invoice.BookingRow[Invoice.Field_Booking_TotalFare] = 100L;
+            invoice.AddRow(invoice.BookingRow);
+            invoice.SegmentRow[Invoice.Field_Segment_DepartCity] = "LAX";
+            invoice.SegmentRow = invoice.AddRow(invoice.SegmentRow);
+            invoice.SegmentRow[Invoice.Field_Segment_DepartCity] = "JFK";
+            invoice.AddRow(invoice.SegmentRow);
+            long key = await invoice.Save();
+
+            await invoice.Load(key);
+            invoice.SegmentTable.Select(Invoice.Field_Segment_DepartCity + " = 'LAX'").Single().Delete();
+            Single(invoice.BookingTable)[Invoice.Field_Booking_TotalFare] = 120L;
+            await invoice.Save();
+            await invoice.Load(key);
+            Assert.Equal("JFK", Single(invoice.SegmentTable)[Invoice.Field_Segment_DepartCity]);
+            Assert.Equal(120L, Single(invoice.BookingTable)[Invoice.Field_Booking_TotalFare]);
+
+            Single(invoice.InvoiceTable).Delete();
+            Assert.Equal(key, await invoice.Save());
+            await Assert.ThrowsAsync<AppServerException>(() => invoice.Load(key));
+        }
+
+        [Fact]
         public async Task ProfileSavesPassengersAndTheirCommsLinked()
         {
             var profile = new Profile(Session);
@@ -121,6 +148,41 @@ namespace AppServer.Client.Tests
             await profile.Save();
             await profile.Load(key);
             Assert.Equal("ann@example.com", Single(profile.PassengerCommTable)[Profile.Field_Comm_CommValue]);
+        }
+
+        [Fact]
+        public async Task ProfileLinksPassengerPNREntriesAndRemarkInstances()
+        {
+            var profile = new Profile(Session);
+            await profile.Prepare();
+            profile.AddRow(profile.ProfileRow);
+            profile.AddRow(profile.PassengerRow);
+            profile.PassengerPNREntryRow[Profile.Field_PNREntry_Entry] = "SSR DOCS";
+            profile.AddRow(profile.PassengerPNREntryRow);
+            profile.AddRow(profile.ItinInvRemarksRow);
+            profile.AddRow(profile.ItinInvRemInstanceRow);
+            long key = await profile.Save();
+
+            await profile.Load(key);
+            Assert.Equal(Single(profile.PassengerTable)[Profile.Field_Passenger_PassengerNo],
+                Single(profile.PassengerPNREntryTable)[Profile.Field_PNREntry_Passenger_LinkNo]);
+            Assert.Equal(Single(profile.ItinInvRemarksTable)[Profile.Field_ItinInvRemarks_ItinInvRemarksNo],
+                Single(profile.ItinInvRemInstanceTable)[Profile.Field_ItinInvRemInstance_ITININVREMARKS_LINKNO]);
+        }
+
+        [Fact]
+        public async Task ResCardLinksDestinationsToTheTrip()
+        {
+            var resCard = new ResCard(Session);
+            await resCard.Prepare();
+            resCard.AddRow(resCard.ResCardRow);
+            resCard.AddRow(resCard.ReservationRow);
+            resCard.DestinationRow[ResCard.Field_Destination_Destination] = "Rome";
+            resCard.AddRow(resCard.DestinationRow);
+            long key = await resCard.Save();
+
+            await resCard.Load(key);
+            Assert.Equal(key, Single(resCard.DestinationTable)[ResCard.Field_Destination_ResCard_LinkNo]);
         }
 
         [Fact]

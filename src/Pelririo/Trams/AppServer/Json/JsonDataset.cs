@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using Newtonsoft.Json.Linq;
 
 namespace Pelririo.Trams.AppServer.Json
@@ -558,15 +559,21 @@ namespace Pelririo.Trams.AppServer.Json
                 //Then see if this row parent/child rows
                 foreach (DataRelation childRelation in datasetTable.ChildRelations)
                 {
-                    // Deleted rows have no current version to match on, so calls that look up a
-                    // deleted row's children may not find them.
-                    if (childRelation.Nested && tableRow.GetChildRows(childRelation).Length > 0)
+                    // Deleted child rows are found only through the parent's original version,
+                    // and a deleted parent has no current version.
+                    var childRows = new List<DataRow>();
+                    if (tableRow.RowState != DataRowState.Deleted)
+                        childRows.AddRange(tableRow.GetChildRows(childRelation));
+                    if (tableRow.HasVersion(DataRowVersion.Original))
+                        childRows.AddRange(tableRow.GetChildRows(childRelation, DataRowVersion.Original)
+                            .Where(childRow => childRow.RowState == DataRowState.Deleted));
+                    if (childRelation.Nested && childRows.Count > 0)
                     {
                         JArray childRowsArray = new JArray();
                         // Child changes are added into this row's object as a property named after
                         // the child table.
                         originalRow.Add(
-                                DeltaArray(childRelation.ChildTable, tableRow.GetChildRows(childRelation), childRowsArray, childRelation.ChildColumns)
+                                DeltaArray(childRelation.ChildTable, childRows.ToArray(), childRowsArray, childRelation.ChildColumns)
                             );
                     }
                 }
