@@ -1,5 +1,7 @@
+using System;
 using System.Data;
 using System.Linq;
+using System.Text;
 using System.Threading.Tasks;
 using AppServer.StandIn;
 using Newtonsoft.Json.Linq;
@@ -18,6 +20,27 @@ namespace AppServer.Client.Tests
             Assert.False(string.IsNullOrEmpty(session.SessionID));
             await session.Logout();
             Assert.Equal("", session.SessionID);
+        }
+
+        [Fact]
+        public async Task LoginRefusesAnOlderServer()
+        {
+            Uri url = FreeLoopbackURL();
+            using var older = new System.Net.HttpListener();
+            older.Prefixes.Add(url.ToString());
+            older.Start();
+            Task reply = Task.Run(async () =>
+            {
+                var context = await older.GetContextAsync();
+                context.Response.ContentType = "text/plain";
+                await context.Response.OutputStream.WriteAsync(Encoding.UTF8.GetBytes("4.09.00.015"));
+                context.Response.Close();
+            });
+
+            var e = await Assert.ThrowsAsync<Exception>(
+                () => new Session(url).Login(new System.Net.NetworkCredential(LoginName, Password)));
+            Assert.Contains("4.09.00.016", e.Message);
+            await reply;
         }
 
         [Fact]

@@ -21,13 +21,18 @@ namespace AppServer.Client.Tests
 
         protected Session Session { get; private set; }
 
-        public async Task InitializeAsync()
+        protected static Uri FreeLoopbackURL()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            BaseURL = new Uri("http://127.0.0.1:" + port + "/");
+            return new Uri("http://127.0.0.1:" + port + "/");
+        }
+
+        public async Task InitializeAsync()
+        {
+            BaseURL = FreeLoopbackURL();
             server = new Server(BaseURL.ToString(), LoginName, Password);
             server.Start();
             Session = new Session(BaseURL);
