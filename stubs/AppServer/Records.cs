@@ -93,16 +93,15 @@ namespace AppServer.StandIn
                                 row[value.Name] = update["newValue"];
                         }
                     }
-                    else if (change.Name == "delete")
-                    {
-                        first ??= row[Keys(fields).First()];
-                        row.Remove();
-                        continue;
-                    }
-                    else if (change.Name != "none")
+                    else if (change.Name != "delete" && change.Name != "none")
                         throw new Refusal(Code_BadRequest, "Unknown change: " + change.Name);
                 }
                 first ??= row[Keys(fields).First()];
+                if (change.Name == "delete")
+                {
+                    row.Remove();
+                    continue;
+                }
                 foreach (JProperty child in fields.Properties().Where(IsTable))
                 {
                     if (values[child.Name] is JArray childEntries)
