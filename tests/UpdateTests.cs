@@ -109,11 +109,9 @@ namespace AppServer.Client.Tests
 
             await invoice.Load(key);
             invoice.SegmentTable.Select(Invoice.Field_Segment_DepartCity + " = 'LAX'").Single().Delete();
-            Single(invoice.BookingTable)[Invoice.Field_Booking_TotalFare] = 120L;
-            await invoice.Save();
+            Assert.Equal(key, await invoice.Save());
             await invoice.Load(key);
             Assert.Equal("JFK", Single(invoice.SegmentTable)[Invoice.Field_Segment_DepartCity]);
-            Assert.Equal(120L, Single(invoice.BookingTable)[Invoice.Field_Booking_TotalFare]);
 
             Single(invoice.InvoiceTable).Delete();
             Assert.Equal(key, await invoice.Save());

@@ -200,6 +200,13 @@ namespace Pelririo.Trams.AppServer.Json
             // GetChanges returns null when nothing changed, so Tables[0] then throws; Session.Save
             // checks HasChanges first.
             changesDataset = dataset.GetChanges();
+            // GetChanges copies the unchanged parent rows of added and changed rows but not those
+            // of deleted rows, so a delete with no other change below the first table would never
+            // be reached; those parents are copied here.
+            foreach (DataTable table in dataset.Tables)
+                foreach (DataRow row in table.Rows)
+                    if (row.RowState == DataRowState.Deleted)
+                        CopyParentRows(row, changesDataset);
             // The changes copy keeps the schema and relations, so nested child changes are still
             // reached through the first table.
             datasetTable = changesDataset.Tables[0];
@@ -478,6 +485,25 @@ namespace Pelririo.Trams.AppServer.Json
                 }
             }
             return jsonRowsArray;
+        }
+
+        /// <summary>
+        /// Copies a row's unchanged parent rows through nested relations, found by the row's
+        /// original keys, into the changes copy from the first table down, where not there yet.
+        /// </summary>
+        private static void CopyParentRows(DataRow row, DataSet changesDataset)
+        {
+            foreach (DataRelation parentRelation in row.Table.ParentRelations)
+            {
+                DataRow parentRow = parentRelation.Nested ? row.GetParentRow(parentRelation, DataRowVersion.Original) : null;
+                if (parentRow == null)
+                    continue;
+                CopyParentRows(parentRow, changesDataset);
+                DataTable changesTable = changesDataset.Tables[parentRow.Table.TableName];
+                if (parentRow.RowState == DataRowState.Unchanged
+                        && changesTable.Rows.Find(parentRow.Table.PrimaryKey.Select(column => parentRow[column]).ToArray()) == null)
+                    changesTable.ImportRow(parentRow);
+            }
         }
 
         /// <summary>
