@@ -124,12 +124,12 @@ namespace AppServer.Client.Tests
         }
 
         [Fact]
-        public void FromDatasetWritesChildRowsAfterTheirParent()
+        public void FromDatasetWritesChildRowsInsideTheirParent()
         {
             AssertJson("""
                 { "dataset": { "name": "order", "data": { "order": [
-                  { "orderNo": 1, "customer": "Ann", "orderDate": "2026-03-01T00:00:00" },
-                  { "line": [ { "lineNo": 10, "order_LinkNo": 1, "qty": 2 },
+                  { "orderNo": 1, "customer": "Ann", "orderDate": "2026-03-01T00:00:00",
+                    "line": [ { "lineNo": 10, "order_LinkNo": 1, "qty": 2 },
                               { "lineNo": 11, "order_LinkNo": 1, "qty": 3 } ] } ] } } }
                 """, new JObject(JsonDataset.FromDataset(Orders())));
         }

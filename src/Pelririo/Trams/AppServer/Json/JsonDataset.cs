@@ -452,9 +452,8 @@ namespace Pelririo.Trams.AppServer.Json
         }
 
         /// <summary>
-        /// Writes rows in order. Each row's nested child rows follow it as a separate array
-        /// element, an object keyed by the child table name, rather than sitting inside the row
-        /// object.
+        /// Writes rows in order. Each row's nested child rows are written inside the row object,
+        /// as an array property named after the child table, the layout Data reads.
         /// </summary>
         internal static JArray Array(DataTable datasetTable, DataRow[] tableRows, JArray jsonRowsArray)
         {
@@ -476,10 +475,10 @@ namespace Pelririo.Trams.AppServer.Json
                     if (childRelation.Nested && tableRow.GetChildRows(childRelation).Length > 0)
                     {
                         JArray childRowsArray = new JArray();
-                        jsonRowsArray.Add(
-                            new JObject(new JProperty(
+                        originalRow.Add(
+                            new JProperty(
                                     childRelation.ChildTable.TableName,
-                                    Array(childRelation.ChildTable, tableRow.GetChildRows(childRelation), childRowsArray)))
+                                    Array(childRelation.ChildTable, tableRow.GetChildRows(childRelation), childRowsArray))
                             );
                     }
                 }
