@@ -27,7 +27,7 @@ namespace AppServer.Client.Tests
             await activity.Prepare();
             activity.ActivityRow[Activity.Field_Subject] = subject;
             activity.ActivityRow[Activity.Field_Priority] = priority;
-            activity.ActivityRow[Activity.Field_CreateDate] = new DateTime(2026, month, 10);
+            activity.ActivityRow[Activity.Field_ActDateTime] = new DateTime(2026, month, 10);
             activity.AddRow(activity.ActivityRow);
             return await activity.Save();
         }
@@ -43,8 +43,8 @@ namespace AppServer.Client.Tests
             DataRow row = await FindOne(new ActivitySearch(Session), new JObject
             {
                 { ActivitySearch.Param_Priority, "High" },
-                { ActivitySearch.Param_CreateDateFrom, new DateTime(2026, 1, 1) },
-                { ActivitySearch.Param_CreateDateTo, new DateTime(2026, 1, 31) },
+                { ActivitySearch.Param_ActivityDateFrom, new DateTime(2026, 1, 1) },
+                { ActivitySearch.Param_ActivityDateTo, new DateTime(2026, 1, 31) },
                 { ActivitySearch.Param_Subject, "call" },
                 { ActivitySearch.Param_SubjectCombo, BaseSearchDataset.StringCompare_StartingWith },
                 { BaseSearchDataset.Param_IncludeCols, new JArray(ActivitySearch.Col_ActivityNo, ActivitySearch.Col_Subject) },
