@@ -584,6 +584,8 @@ namespace Pelririo.Trams.AppServer.Json
                 //Then see if this row parent/child rows
                 foreach (DataRelation childRelation in datasetTable.ChildRelations)
                 {
+                    if (!childRelation.Nested)
+                        continue;
                     // Deleted child rows are found only through the parent's original version,
                     // and a deleted parent has no current version.
                     var childRows = new List<DataRow>();
@@ -592,7 +594,7 @@ namespace Pelririo.Trams.AppServer.Json
                     if (tableRow.HasVersion(DataRowVersion.Original))
                         childRows.AddRange(tableRow.GetChildRows(childRelation, DataRowVersion.Original)
                             .Where(childRow => childRow.RowState == DataRowState.Deleted));
-                    if (childRelation.Nested && childRows.Count > 0)
+                    if (childRows.Count > 0)
                     {
                         JArray childRowsArray = new JArray();
                         // Child changes are added into this row's object as a property named after
