@@ -42,7 +42,8 @@ namespace Pelririo.Trams.AppServer.Client
 
         /// <summary>
         /// Sends only the changed rows. If nothing changed it returns -1 without calling the
-        /// server; otherwise it returns the server's "result" value.
+        /// server; otherwise it returns the server's "result" value. After a save the changes are
+        /// accepted, so a later Save sends only what changed since.
         /// </summary>
         public async Task<long> Save()
         {
@@ -51,6 +52,7 @@ namespace Pelririo.Trams.AppServer.Client
             {
                 JProperty deltaJson = JsonDataset.ChangesFromDataset(Dataset);
                 WebResponse response = await Session.Save(ClassName, deltaJson).ConfigureAwait(false);
+                Dataset.AcceptChanges();
                 return (long)response["result"];
             }
             return -1;

@@ -57,10 +57,9 @@ namespace Pelririo.Trams.AppServer.Client
         public async Task<WebResponse> Login(NetworkCredential userCredentials, int appType = 0,
             string accessKey = "", string appName = "")
         {
-            // This is an ordinal-style string compare under the current culture, so it assumes
-            // every version uses the same zero-padded dotted layout.
+            // The dotted parts are compared as numbers, so 4.10 is newer than 4.09.00.016.
             string version = await Version().ConfigureAwait(false);
-            if (string.Compare(version, "4.09.00.016", StringComparison.CurrentCultureIgnoreCase) < 0)
+            if (new System.Version(version) < new System.Version("4.09.00.016"))
             {
                 throw new Exception("Minimum TramsAppServer version is 4.09.00.016");
             }
@@ -140,10 +139,9 @@ namespace Pelririo.Trams.AppServer.Client
                 Status  = response.StatusCode,
                 TextResponse = await response.Content.ReadAsStringAsync().ConfigureAwait(false)
             };
-            // The ContentType check is exact, so a header with a charset parameter such as
-            // "application/json; charset=utf-8" is left unparsed. A missing ContentType throws
-            // here.
-            if (!String.IsNullOrEmpty(result.TextResponse) && response.Content.Headers.ContentType.ToString() == "application/json")
+            // Only the media type is compared, so "application/json; charset=utf-8" is parsed too.
+            // A reply with no ContentType is left unparsed.
+            if (!String.IsNullOrEmpty(result.TextResponse) && response.Content.Headers.ContentType?.MediaType == "application/json")
             {
                 result.JsonResponse = JObject.Parse(result.TextResponse);
             }
@@ -242,7 +240,8 @@ namespace Pelririo.Trams.AppServer.Client
         /// <param name="dataset">ADO.NET dataset</param>
         public async Task<WebResponse> Save(string moduleName, DataSet dataset)
         {
-            // Returns null when the dataset is null or has no changes, and nothing is sent.
+            // Returns null when the dataset is null or has no changes, and nothing is sent. After a
+            // save the dataset's changes are accepted, so they are not sent again.
             WebResponse response = null;
             if (dataset != null)
             {
@@ -250,6 +249,7 @@ namespace Pelririo.Trams.AppServer.Client
                 {
                     JProperty deltaJson = JsonDataset.ChangesFromDataset(dataset);
                     response = await Save(moduleName, deltaJson).ConfigureAwait(false);
+                    dataset.AcceptChanges();
                 }
             }
             return response;

@@ -22,24 +22,50 @@ namespace AppServer.Client.Tests
             Assert.Equal("", session.SessionID);
         }
 
+        /// <summary>
+        /// Answers the next requests on a free loopback URL with the given replies, in turn; a null
+        /// content type sends no Content-Type header.
+        /// </summary>
+        private static Task Reply(out Uri url, params (string ContentType, string Text)[] replies)
+        {
+            url = FreeLoopbackURL();
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add(url.ToString());
+            listener.Start();
+            return Task.Run(async () =>
+            {
+                using (listener)
+                    foreach (var (contentType, text) in replies)
+                    {
+                        var context = await listener.GetContextAsync();
+                        if (contentType != null)
+                            context.Response.ContentType = contentType;
+                        await context.Response.OutputStream.WriteAsync(Encoding.UTF8.GetBytes(text));
+                        context.Response.Close();
+                    }
+            });
+        }
+
         [Fact]
         public async Task LoginRefusesAnOlderServer()
         {
-            Uri url = FreeLoopbackURL();
-            using var older = new System.Net.HttpListener();
-            older.Prefixes.Add(url.ToString());
-            older.Start();
-            Task reply = Task.Run(async () =>
-            {
-                var context = await older.GetContextAsync();
-                context.Response.ContentType = "text/plain";
-                await context.Response.OutputStream.WriteAsync(Encoding.UTF8.GetBytes("4.09.00.015"));
-                context.Response.Close();
-            });
+            Task reply = Reply(out Uri url, ("text/plain", "4.09.00.015"));
 
             var e = await Assert.ThrowsAsync<Exception>(
                 () => new Session(url).Login(new System.Net.NetworkCredential(LoginName, Password)));
             Assert.Contains("4.09.00.016", e.Message);
+            await reply;
+        }
+
+        [Fact]
+        public async Task RepliesWithACharsetOrNoContentTypeAreRead()
+        {
+            Task reply = Reply(out Uri url, (null, Server.Version),
+                ("application/json; charset=utf-8", "{\"result\": {\"resultcode\": 0, \"resulttext\": \"\", \"SessionID\": \"S1\"}}"));
+
+            var session = new Session(url);
+            await session.Login(new System.Net.NetworkCredential(LoginName, Password));
+            Assert.Equal("S1", session.SessionID);
             await reply;
         }
 
@@ -73,6 +99,7 @@ namespace AppServer.Client.Tests
             row[Activity.Field_Subject] = "Generic";
             dataset.Tables["activity"].Rows.Add(row);
             long key = (long)(await Session.Save("activity", dataset))[WebResponse.MethodParam_Result];
+            Assert.Null(await Session.Save("activity", dataset));
             Assert.Null(await Session.Save("activity", (await Session.Load("activity", key)).ResultDataset()));
 
             WebResponse found = await Session.Search("activityQuery",

@@ -142,10 +142,15 @@ namespace AppServer.Client.Tests
             Assert.Equal(passenger[Profile.Field_Passenger_PassengerNo], comm[Profile.Field_Comm_Passenger_LinkNo]);
             Assert.Equal(passenger[Profile.Field_Passenger_PassengerNo], Single(profile.PassengerCardTable)[Profile.Field_Card_Passenger_LinkNo]);
 
+            // A second Save sends only what changed after the first: the new comm goes once.
+            profile.PassengerRow = passenger;
+            profile.AddRow(profile.PassengerCommTable.NewRow());
+            await profile.Save();
             comm[Profile.Field_Comm_CommValue] = "ann@example.com";
             await profile.Save();
             await profile.Load(key);
-            Assert.Equal("ann@example.com", Single(profile.PassengerCommTable)[Profile.Field_Comm_CommValue]);
+            Assert.Equal(2, profile.PassengerCommTable.Rows.Count);
+            Assert.Single(profile.PassengerCommTable.Select(Profile.Field_Comm_CommValue + " = 'ann@example.com'"));
         }
 
         [Fact]

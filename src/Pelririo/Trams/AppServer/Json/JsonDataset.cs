@@ -313,7 +313,7 @@ namespace Pelririo.Trams.AppServer.Json
                         try
                         {
                             // A failed add is only written to the console and leaves column null,
-                            // so a later "required" flag or relation on that field fails.
+                            // so a "required" flag on that field is skipped and a relation fails.
                             column = dataType.Columns.Add(metadataProperty.Name, StringToType(fieldType));
                         }
                         catch (Exception e)
@@ -334,7 +334,8 @@ namespace Pelririo.Trams.AppServer.Json
                                         keys.Add(metadataProperty.Name);
                                         break;
                                     case Literal_Required:
-                                        column.AllowDBNull = false;
+                                        if (column != null)
+                                            column.AllowDBNull = false;
                                         break;
                                 }
                             }
