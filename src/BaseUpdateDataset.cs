@@ -28,7 +28,7 @@ namespace Pelririo.Trams.AppServer.Client
                 if (col.DataType == Type.GetType("System.Int64"))
                 {
                     if (row.IsNull(col))
-                        row[col] = --TableIndexNo;
+                        row[col] = --TemporaryKeyNo;
                 }
             }
             row.Table.Rows.Add(row);
@@ -68,6 +68,6 @@ namespace Pelririo.Trams.AppServer.Client
             return result;
         }
 
-        private static long TableIndexNo = 0;
+        private static long TemporaryKeyNo = 0;
     }
 }

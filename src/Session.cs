@@ -108,10 +108,10 @@ namespace Pelririo.Trams.AppServer.Client
         public async Task<WebResponse> GetWebResponse(string moduleName, string methodName, JObject JSONParams, bool overrideCheckResponse = false)
         {
             // A new HttpClient is created and disposed on every call.
-            var request = new HttpClient();
+            var client = new HttpClient();
 
-            request.DefaultRequestHeaders.Accept.Clear();
-            request.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+            client.DefaultRequestHeaders.Accept.Clear();
+            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
 
             ByteArrayContent content = null;
 
@@ -126,9 +126,9 @@ namespace Pelririo.Trams.AppServer.Client
                     ? FormattableString.Invariant($"{baseURL}{moduleName}")
                     : FormattableString.Invariant($"{baseURL}{moduleName}/{methodName}");
 
-            HttpResponseMessage response = await request.PostAsync(URLModuleName, content).ConfigureAwait(false);
+            HttpResponseMessage response = await client.PostAsync(URLModuleName, content).ConfigureAwait(false);
 
-            request.Dispose();
+            client.Dispose();
             if (content != null)
             {
                 content.Dispose();

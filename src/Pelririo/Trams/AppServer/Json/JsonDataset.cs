@@ -266,21 +266,21 @@ namespace Pelririo.Trams.AppServer.Json
         /// </summary>
         private static void MetaData(JObject metadataObject, string tableName, string parentTableName, ref DataSet dataset)
         {
-            DataTable dataType;
+            DataTable dataTable;
             try
             {
                 // Adding a table whose name already exists throws DuplicateNameException. A child
                 // table is then renamed "parent.child", for example "activity.notes"; Data looks
                 // up that qualified name first.
-                dataType = new DataTable(tableName);
-                dataset.Tables.Add(dataType);
+                dataTable = new DataTable(tableName);
+                dataset.Tables.Add(dataTable);
             }
             catch (DuplicateNameException)
             {
                 if (!String.IsNullOrEmpty(parentTableName))
                 {
-                    dataType = new DataTable(parentTableName + '.' + tableName);
-                    dataset.Tables.Add(dataType);
+                    dataTable = new DataTable(parentTableName + '.' + tableName);
+                    dataset.Tables.Add(dataTable);
                 }
                 else
                     throw;
@@ -314,11 +314,11 @@ namespace Pelririo.Trams.AppServer.Json
                         {
                             // A failed add is only written to the console and leaves column null,
                             // so a "required" flag on that field is skipped and a relation fails.
-                            column = dataType.Columns.Add(metadataProperty.Name, StringToType(fieldType));
+                            column = dataTable.Columns.Add(metadataProperty.Name, StringToType(fieldType));
                         }
                         catch (Exception e)
                         {
-                            Console.WriteLine(String.Format("error adding column: {0}, name = {1}, table = {2}", e.Message, metadataProperty.Name, dataType.TableName));
+                            Console.WriteLine(String.Format("error adding column: {0}, name = {1}, table = {2}", e.Message, metadataProperty.Name, dataTable.TableName));
                         }
                         if (fieldObject.ContainsKey(Literal_Flags))
                         {
@@ -393,9 +393,9 @@ namespace Pelririo.Trams.AppServer.Json
                 {
                     // An unknown key name yields a null array entry, which the PrimaryKey setter
                     // rejects.
-                    PKcolumns[i] = dataType.Columns[keys[i]];
+                    PKcolumns[i] = dataTable.Columns[keys[i]];
                 }
-                dataType.PrimaryKey = PKcolumns;
+                dataTable.PrimaryKey = PKcolumns;
             }
             // Only the table named like the DataSet, compared case-insensitively, may stand
             // without a relation to a parent.
@@ -409,20 +409,20 @@ namespace Pelririo.Trams.AppServer.Json
         /// </summary>
         private static void Data(JArray dataRowsArray, string tableName, string parentTableName, ref DataSet dataset)
         {
-            DataTable dataType = null;
+            DataTable dataTable = null;
             // Prefers the qualified "parent.child" table created by the duplicate-name rule, then
             // the plain name.
             if (!String.IsNullOrEmpty(parentTableName)) 
-                dataType = dataset.Tables[parentTableName + '.' + tableName];
-            if (dataType == null)
-                dataType = dataset.Tables[tableName];
-            if (dataType == null)
+                dataTable = dataset.Tables[parentTableName + '.' + tableName];
+            if (dataTable == null)
+                dataTable = dataset.Tables[tableName];
+            if (dataTable == null)
                 throw new Exception("Table not found: " + tableName);
 
             //iterate through the rows object 
             foreach (JObject dataRowObject in dataRowsArray)
             {
-                DataRow newRow = dataType.NewRow();
+                DataRow newRow = dataTable.NewRow();
                 foreach (JProperty dataProperty in dataRowObject.Properties())
                 {
                     // JSON nulls and arrays are skipped, so those columns keep their default value
@@ -435,7 +435,7 @@ namespace Pelririo.Trams.AppServer.Json
                     // Constraint or key failures only write to the console and the row is dropped,
                     // but its child rows below are still attempted and may fail on their foreign
                     // key.
-                    dataType.Rows.Add(newRow);
+                    dataTable.Rows.Add(newRow);
                 }
                 catch (Exception e)
                 {
@@ -461,14 +461,14 @@ namespace Pelririo.Trams.AppServer.Json
 
             foreach (DataRow tableRow in tableRows)
             {
-                JObject originalRow = new JObject();
+                JObject jsonRow = new JObject();
                 //Add this row's fields to the JSON
                 foreach (DataColumn column in datasetTable.Columns)
                 {
                     // Every column is written, DBNull included.
-                    originalRow.Add(column.ColumnName, new JValue(tableRow[column]));
+                    jsonRow.Add(column.ColumnName, new JValue(tableRow[column]));
                 }
-                jsonRowsArray.Add(originalRow);
+                jsonRowsArray.Add(jsonRow);
 
                 //Then see if this row parent/child rows
                 foreach (DataRelation childRelation in datasetTable.ChildRelations)
@@ -476,7 +476,7 @@ namespace Pelririo.Trams.AppServer.Json
                     if (childRelation.Nested && tableRow.GetChildRows(childRelation).Length > 0)
                     {
                         JArray childRowsArray = new JArray();
-                        originalRow.Add(
+                        jsonRow.Add(
                             new JProperty(
                                     childRelation.ChildTable.TableName,
                                     Array(childRelation.ChildTable, tableRow.GetChildRows(childRelation), childRowsArray))
@@ -514,7 +514,7 @@ namespace Pelririo.Trams.AppServer.Json
         {
             foreach (DataRow tableRow in tableRows)
             {
-                JObject originalRow = new JObject();
+                JObject jsonRow = new JObject();
                 //Add this row's fields to the JSON
                 foreach (DataColumn column in datasetTable.Columns)
                 {
@@ -535,7 +535,7 @@ namespace Pelririo.Trams.AppServer.Json
                         }
                         if (valueChange.Count > 0) //we detected a change
                         {
-                            originalRow.Add(column.ColumnName, valueChange);
+                            jsonRow.Add(column.ColumnName, valueChange);
                         }
                     }
                     else
@@ -548,7 +548,7 @@ namespace Pelririo.Trams.AppServer.Json
                                 && (childcolumns==null || System.Array.IndexOf(childcolumns, column) == -1))
                                 //allow only values not null or parent child row
                             {
-                                originalRow.Add(column.ColumnName, new JValue(tableRow[column, DataRowVersion.Current]));
+                                jsonRow.Add(column.ColumnName, new JValue(tableRow[column, DataRowVersion.Current]));
                             }
                         }
                         else
@@ -558,29 +558,29 @@ namespace Pelririo.Trams.AppServer.Json
                             if (tableRow.RowState != DataRowState.Unchanged
                                 || System.Array.IndexOf(datasetTable.PrimaryKey, column) > -1)
                             {
-                                originalRow.Add(column.ColumnName, new JValue(tableRow[column, DataRowVersion.Original]));
+                                jsonRow.Add(column.ColumnName, new JValue(tableRow[column, DataRowVersion.Original]));
                             }
                         }
                     }
                 }
 
                 // Detached rows would keep an empty action name.
-                var applyupdates = "";
+                var action = "";
                 if (tableRow.RowState == DataRowState.Unchanged)
                 {
-                    applyupdates = "none";
+                    action = "none";
                 }
                 if (tableRow.RowState == DataRowState.Added)
                 {
-                    applyupdates = "insert";
+                    action = "insert";
                 }
                 if (tableRow.RowState == DataRowState.Modified)
                 {
-                    applyupdates = "update";
+                    action = "update";
                 }
                 if (tableRow.RowState == DataRowState.Deleted)
                 {
-                    applyupdates = "delete";
+                    action = "delete";
                 }
                 //Then see if this row parent/child rows
                 foreach (DataRelation childRelation in datasetTable.ChildRelations)
@@ -600,14 +600,14 @@ namespace Pelririo.Trams.AppServer.Json
                         JArray childRowsArray = new JArray();
                         // Child changes are added into this row's object as a property named after
                         // the child table.
-                        originalRow.Add(
+                        jsonRow.Add(
                                 DeltaArray(childRelation.ChildTable, childRows.ToArray(), childRowsArray, childRelation.ChildColumns)
                             );
                     }
                 }
                 jsonRowsArray.Add(
-                    new JObject(new JProperty(applyupdates,
-                                    originalRow))
+                    new JObject(new JProperty(action,
+                                    jsonRow))
                     ); 
             }
             return new JProperty(datasetTable.TableName,jsonRowsArray);
