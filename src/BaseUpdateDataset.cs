@@ -53,7 +53,7 @@ namespace Pelririo.Trams.AppServer.Client
                 JProperty deltaJson = JsonDataset.ChangesFromDataset(Dataset);
                 WebResponse response = await Session.Save(ClassName, deltaJson).ConfigureAwait(false);
                 Dataset.AcceptChanges();
-                return (long)response["result"];
+                return (long)response[WebResponse.MethodParam_Result];
             }
             return -1;
         }

@@ -455,11 +455,11 @@ namespace Pelririo.Trams.AppServer.Client
         {
 
             var response = await Session.GetWebResponse(ClassName, Method_GetNextInvoiceNumber, new JObject {
-                 {"SessionID", Session.SessionID},
+                 {Session.Literal_SessionID, Session.SessionID},
                  {MethodParam_InvoiceType, invoiceType},
                  {MethodParam_BranchNo, branch},
             }, false).ConfigureAwait(false);
-            return (int)response["result"];
+            return (int)response[WebResponse.MethodParam_Result];
         }
 
     }

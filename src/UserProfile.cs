@@ -150,9 +150,7 @@ namespace Pelririo.Trams.AppServer.Client
                 // Every table accessor checks first that the dataset has been prepared, so the
                 // table lookup never runs against a dataset that is not ready.
                 CheckPrepared();
-                // Literal_UserProfile and Table_UserProfile hold the same text, so this finds the
-                // userProfile table.
-                return Dataset.Tables[Literal_UserProfile];
+                return Dataset.Tables[Table_UserProfile];
 
             }
 
