@@ -1204,8 +1204,7 @@ namespace Pelririo.Trams.AppServer.Client
 		{
 			// The switch compares against the table-name constants exactly, with case. A row whose
 			// table was renamed, or built outside this dataset, falls through with no link set.
-			string TheTable=row.Table.TableName;
-			switch(TheTable)
+			switch(row.Table.TableName)
 			{
 				// The client-agent table is named "agent". Its link column is client_LinkNo, not
 				// profile_LinkNo, so it cannot share the pattern of the other profile children.

@@ -170,10 +170,9 @@ namespace Pelririo.Trams.AppServer.Json
             // Only the first table is written; child tables appear only through nested relations
             // within Array.
             datasetTable = dataset.Tables[0];
-            int count = datasetTable.Rows.Count;
             // Rows are copied to an array because Array walks a row array, which also lets it be
             // called with child rows.
-            DataRow[] rows = new DataRow[count];
+            DataRow[] rows = new DataRow[datasetTable.Rows.Count];
             datasetTable.Rows.CopyTo(rows, 0);
 
             return new JProperty(
@@ -210,8 +209,7 @@ namespace Pelririo.Trams.AppServer.Json
             // The changes copy keeps the schema and relations, so nested child changes are still
             // reached through the first table.
             datasetTable = changesDataset.Tables[0];
-            int count = datasetTable.Rows.Count;
-            DataRow[] rows = new DataRow[count];
+            DataRow[] rows = new DataRow[datasetTable.Rows.Count];
             datasetTable.Rows.CopyTo(rows, 0);
 
             return new JProperty(
